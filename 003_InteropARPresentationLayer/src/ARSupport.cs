@@ -143,6 +143,20 @@ namespace Interop.ARPresentationLayer
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1)]
 		void DoValidation([In, MarshalAs(UnmanagedType.BStr)] string customerID, [In] uint armFileNum, [In] uint arsFileNum, [In] uint glmFileNum, [In] uint txmFileNum);
+
+		[DispId(2)]
+		bool CustomerValidationSuccessful
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(2)]
+			get;
+		}
+
+		[DispId(3)]
+		bool CustomerWasAddedSuccessfully
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(3)]
+			get;
+		}
 	}
 
 	[ComImport, Guid("EB0109DC-F23A-4B43-93B8-FD7FD1D0BFDF"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
@@ -150,6 +164,20 @@ namespace Interop.ARPresentationLayer
 	{
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1)]
 		public virtual extern void DoValidation([In, MarshalAs(UnmanagedType.BStr)] string customerID, [In] uint armFileNum, [In] uint arsFileNum, [In] uint glmFileNum, [In] uint txmFileNum);
+
+		[DispId(2)]
+		public extern virtual bool CustomerValidationSuccessful
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(2)]
+			get;
+		}
+
+		[DispId(3)]
+		public extern virtual bool CustomerWasAddedSuccessfully
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(3)]
+			get;
+		}
 	}
 
 

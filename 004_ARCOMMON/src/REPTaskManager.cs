@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace ARCOMMON
 {
-    internal partial class REPTaskManager : IEndTaskNotifier
+    public partial class REPTaskManager : IEndTaskNotifier
     {
         private int masterARMFileNum;
         private int masterCMMFileNum;
