@@ -69,11 +69,17 @@ namespace Sage.Data.AOF
                 workingSet.SetValue(ResultingTableName, table);
                 return true;
             }
-            DataSet dataSet = workingSet.GetValue(ParentDataSetName) as DataSet ?? new DataSet(ParentDataSetName);
-            if (dataSet.Tables.Contains(ResultingTableName)) dataSet.Tables.Remove(ResultingTableName);
-            dataSet.Tables.Add(table);
-            workingSet.SetValue(ParentDataSetName, dataSet);
+            PutTable(workingSet, ParentDataSetName, table);
             return true;
+        }
+
+        /// <summary>Puts the table into the working set's data set of that name, in place of one of the same name.</summary>
+        public static void PutTable(WorkingSetV1 workingSet, string dataSetName, DataTable table)
+        {
+            DataSet dataSet = workingSet.GetValue(dataSetName) as DataSet ?? new DataSet(dataSetName);
+            if (dataSet.Tables.Contains(table.TableName)) dataSet.Tables.Remove(table.TableName);
+            dataSet.Tables.Add(table);
+            workingSet.SetValue(dataSetName, dataSet);
         }
     }
 

@@ -9,6 +9,7 @@ using System.Data;
 using System.IO;
 using System.Xml;
 using Sage.AOF;
+using Sage.Data.AOF;
 
 namespace Sage.Business.CRE.SetupCentral
 {
@@ -61,10 +62,7 @@ namespace Sage.Business.CRE.SetupCentral
             table.Rows.Add(row);
             table.AcceptChanges();
 
-            DataSet dataSet = workingSet.GetValue(DataSetName) as DataSet ?? new DataSet(DataSetName);
-            if (dataSet.Tables.Contains(DataTableName)) dataSet.Tables.Remove(DataTableName);
-            dataSet.Tables.Add(table);
-            workingSet.SetValue(DataSetName, dataSet);
+            GetDataAgent.PutTable(workingSet, DataSetName, table);
             return true;
         }
     }
