@@ -71,18 +71,7 @@ namespace Sage.Windows.Forms.CRE.Controls
             _dataProvider?.Validate(this, e);
         }
     }
-}
 
-namespace Sage.Windows.Forms.SyncfusionExtensions
-{
-    /// <summary>The parts name this namespace in a using; nothing in it is called.</summary>
-    public static class SyncfusionExtensionsNamespace
-    {
-    }
-}
-
-namespace Sage.Windows.Forms.CRE.Controls
-{
     /// <summary>A grid cell showing a ComboBoxExt1 over a list data provider.</summary>
     public class ComboBoxExt1GridCellModel : GridCellModelBase
     {
@@ -119,6 +108,26 @@ namespace Sage.Windows.Forms.CRE.Controls
                 dialog.ShowDialog();
             }
         }
+    }
+
+    /// <summary>Plain stand-in for another module's list: it lists nothing.</summary>
+    public class EmptyListDataProvider : IListDataProvider
+    {
+        public DataTable GridDataSource { get; } = new DataTable();
+        public StringCollection ColumnHeadings { get; } = new StringCollection();
+        public StringCollection HiddenColumns { get; } = new StringCollection();
+        public string MetaDataTableName => "";
+        public string DefaultValueMember => "";
+        public string DefaultDisplayMember => "";
+        public void Validate(object sender, CancelEventArgs e) { }
+        public event EventHandler DataSourceRequeried { add { } remove { } }
+        public int GetDefaultColumnWidth(string strColumn) => 0;
+        public int GetMaxColumnWidth(string strColumn) => 0;
+        public string Format(string text) => text;
+        public bool FindExact(string text, out string value) { value = null; return false; }
+        public DataRow GetRow(object value) => null;
+        public IComparer GetComparer(string strColumnName) => null;
+        public void Requery() { }
     }
 }
 
@@ -168,25 +177,10 @@ namespace Sage.Windows.Forms.CRE.Tax
     }
 }
 
-namespace Sage.Windows.Forms.CRE.Controls
+namespace Sage.Windows.Forms.SyncfusionExtensions
 {
-    /// <summary>Plain stand-in for another module's list: it lists nothing.</summary>
-    public class EmptyListDataProvider : IListDataProvider
+    /// <summary>The parts name this namespace in a using; nothing in it is called.</summary>
+    public static class SyncfusionExtensionsNamespace
     {
-        public DataTable GridDataSource { get; } = new DataTable();
-        public StringCollection ColumnHeadings { get; } = new StringCollection();
-        public StringCollection HiddenColumns { get; } = new StringCollection();
-        public string MetaDataTableName => "";
-        public string DefaultValueMember => "";
-        public string DefaultDisplayMember => "";
-        public void Validate(object sender, CancelEventArgs e) { }
-        public event EventHandler DataSourceRequeried { add { } remove { } }
-        public int GetDefaultColumnWidth(string strColumn) => 0;
-        public int GetMaxColumnWidth(string strColumn) => 0;
-        public string Format(string text) => text;
-        public bool FindExact(string text, out string value) { value = null; return false; }
-        public DataRow GetRow(object value) => null;
-        public IComparer GetComparer(string strColumnName) => null;
-        public void Requery() { }
     }
 }

@@ -64,12 +64,8 @@ namespace Sage.Data.AOF
             using (SqliteDataAdapter adapter = new SqliteDataAdapter(command))
                 adapter.Fill(table);
 
-            if (string.IsNullOrEmpty(ParentDataSetName))
-            {
-                workingSet.SetValue(ResultingTableName, table);
-                return true;
-            }
-            PutTable(workingSet, ParentDataSetName, table);
+            if (string.IsNullOrEmpty(ParentDataSetName)) workingSet.SetValue(ResultingTableName, table);
+            else PutTable(workingSet, ParentDataSetName, table);
             return true;
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for the grid control package (Syncfusion.Windows.Forms.Grid; a paid licence, not
 // served): GridDataBoundGrid is a Windows Forms DataGridView showing its GridBoundColumns
-// (MappingName, HeaderText, check boxes for CheckBox cells) with the rows of its DataSource table. The style and
-// model members the pages set are kept as values.
+// (MappingName, HeaderText, check boxes for CheckBox cells) with the rows of its DataSource
+// table. The style and model members the pages set are kept as values.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -103,7 +103,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         public GridDataBoundGrid()
         {
-            AutoGenerateColumns = false;
             GridBoundColumns = new GridBoundColumnsCollection(this);
         }
 

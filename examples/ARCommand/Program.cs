@@ -35,12 +35,16 @@ static class Program
 
         foreach (string command in args[1].Split(','))
         {
-            if (new ARAgentFactory().GetAgent(command) == null)
+            bool ok;
+            try
             {
-                Console.Error.WriteLine("Unknown command: " + command);
+                ok = ServiceHost.Run(tsxCore.DataFolder, "AR_Entity_Commands:" + command, workingSet);
+            }
+            catch (ArgumentException e)
+            {
+                Console.Error.WriteLine(e.Message);
                 return 2;
             }
-            bool ok = ServiceHost.Run(tsxCore.DataFolder, "AR_Entity_Commands:" + command, workingSet);
             Console.WriteLine(command + (ok ? ": done" : ": failed"));
             if (!ok) return 1;
             Edit(workingSet, edits);
