@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Mono.Data.Sqlite;
@@ -188,7 +189,7 @@ namespace Sage.Data.AOF
         public override bool Activate(WorkingSetV1 workingSet) => true;
     }
 
-    /// <summary>Fails on a table that holds row errors, so rejected data is never written.</summary>
+    /// <summary>Refuses a table that holds row errors, with those errors as the reason, so rejected data is never written.</summary>
     public class MetaDataTableValidatorAgent : MetaDataTableEventValidatorAgent
     {
         public MetaDataTableValidatorAgent() { }
@@ -196,7 +197,12 @@ namespace Sage.Data.AOF
         public MetaDataTableValidatorAgent(string sourceTableName, string dataSetName, string dataTableName)
             : base(sourceTableName, dataSetName, dataTableName) { }
 
-        public override bool Activate(WorkingSetV1 workingSet) =>
-            !((DataSet)workingSet.GetValue(DataSetName)).Tables[DataTableName].HasErrors;
+        public override bool Activate(WorkingSetV1 workingSet)
+        {
+            DataTable table = ((DataSet)workingSet.GetValue(DataSetName)).Tables[DataTableName];
+            if (table.HasErrors)
+                throw new DataException(string.Join(" ", table.GetErrors().SelectMany(row => row.GetColumnsInError().Select(row.GetColumnError))));
+            return true;
+        }
     }
 }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
@@ -157,7 +158,27 @@ namespace Syncfusion.Windows.Forms.Grid
             WriteBack(e.RowIndex);
         }
 
-        /// <summary>Writes a grid row's values into its table row, adding one for a new grid row that holds a value.</summary>
+        /// <summary>Mono's grid puts a value typed into its new row in place only after the edit ends; it is written when the cell is left.</summary>
+        protected override void OnCellLeave(DataGridViewCellEventArgs e)
+        {
+            base.OnCellLeave(e);
+            WriteBack(e.RowIndex);
+        }
+
+        /// <summary>Rows the user deletes (Mono's grid raises no UserDeletingRow) are deleted from the table too.</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            List<DataGridViewRow> selected = SelectedRows.Cast<DataGridViewRow>().ToList();
+            bool processed = base.ProcessDataGridViewKey(e);
+            foreach (DataGridViewRow gridRow in selected)
+                if (gridRow.DataGridView == null && gridRow.Tag is DataRow row) row.Delete();
+            return processed;
+        }
+
+        /// <summary>
+        /// Writes a grid row's values into its table row, adding one for a new grid row that holds a
+        /// value. Each cell then shows its column's error in the table, or why its value can't be held.
+        /// </summary>
         void WriteBack(int rowIndex)
         {
             if (_showing || _table == null || rowIndex < 0) return;
@@ -167,10 +188,19 @@ namespace Syncfusion.Windows.Forms.Grid
             foreach (DataGridViewColumn column in Columns)
             {
                 DataColumn tableColumn = _table.Columns[column.DataPropertyName];
-                object value = gridRow.Cells[column.Index].Value;
-                value = value == null || value as string == "" ? DBNull.Value : value is DBNull ? value : Convert.ChangeType(value, tableColumn.DataType);
-                blank &= value is DBNull;
-                if (!Equals(row[tableColumn], value)) row[tableColumn] = value;
+                DataGridViewCell cell = gridRow.Cells[column.Index];
+                object value = cell.Value;
+                try
+                {
+                    value = value == null || value as string == "" ? DBNull.Value : value is DBNull ? value : Convert.ChangeType(value, tableColumn.DataType);
+                    blank &= value is DBNull;
+                    if (!Equals(row[tableColumn], value)) row[tableColumn] = value;
+                    cell.ErrorText = row.GetColumnError(tableColumn);
+                }
+                catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException || e is ArgumentException || e is DataException)
+                {
+                    cell.ErrorText = e.Message;
+                }
             }
             if (row.RowState == DataRowState.Detached && !blank)
             {
@@ -188,12 +218,19 @@ namespace Syncfusion.Windows.Forms.Grid
             Columns.Clear();
             foreach (GridBoundColumn bound in GridBoundColumns)
             {
-                DataGridViewColumn column = bound.StyleInfo.CellType == "CheckBox" ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                DataGridViewColumn column = bound.StyleInfo.CellType == "CheckBox" ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn { CellTemplate = new ErrorMarkTextBoxCell() };
                 column.Name = column.DataPropertyName = bound.MappingName;
                 column.HeaderText = bound.HeaderText;
                 Columns.Add(column);
             }
             ShowRows();
         }
+    }
+
+    /// <summary>A text cell that shows its error mark (Mono's text cell gives the mark no room): at its right edge, with the error as its tip.</summary>
+    class ErrorMarkTextBoxCell : DataGridViewTextBoxCell
+    {
+        protected override Rectangle GetErrorIconBounds(Graphics graphics, DataGridViewCellStyle cellStyle, int rowIndex) =>
+            string.IsNullOrEmpty(GetErrorText(rowIndex)) ? Rectangle.Empty : new Rectangle(Size.Width - 17, (Size.Height - 11) / 2, 12, 11);
     }
 }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Sage.AOF;
 using Sage.Business.CRE;
@@ -42,13 +43,22 @@ namespace AR.Tests
         static string[] Customers(ARFolder ar) =>
             ((DataTable)ar.Call("GetARCustomers", null, "ARCustomers")["ARCustomers"]).Rows.Cast<DataRow>().Select(r => r["CUST"] + " " + r["CNAME"]).ToArray();
 
+        /// <summary>The user's Delete key on the selected rows, as the grid handles it.</summary>
+        static void PressDelete(GridDataBoundGrid grid, params int[] rows)
+        {
+            grid.ClearSelection();
+            foreach (int row in rows) grid.Rows[row].Selected = true;
+            typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+        }
+
         [Fact]
-        public void LiveModeLoadsTheCustomersAndSavesEditsWhenLeft()
+        public void LiveModeLoadsTheCustomersAndSavesEditsAndDeletionsWhenLeft()
         {
             using (var ar = new ARFolder("CreateARM"))
             using (var window = new Form())
             {
                 ar.AddCustomer("C100", "Acme");
+                ar.AddCustomer("C300", "Gone");
                 CustomerPage page = Show(ar, false, window);
                 GridDataBoundGrid grid = Grid(page);
                 DataTable customers = (DataTable)grid.DataSource;
@@ -57,6 +67,10 @@ namespace AR.Tests
                 Assert.False(string.IsNullOrEmpty(page.Description));
                 customers.Rows[0]["CNAME"] = "Acme Ltd";
                 customers.Rows.Add("C200", "Beta");
+                DataGridViewCell typed = grid.Rows[grid.Rows.Add()].Cells["CUST"];
+                typed.Value = "c100";
+                Assert.Equal("c100 is already on file.", typed.ErrorText);
+                PressDelete(grid, 1, typed.RowIndex);
 
                 Assert.True(page.OnElementDeactivate(ElementDeactivationDirection.Forward));
                 Assert.False(page.Visible);

@@ -40,11 +40,11 @@ namespace AR.Tests
         }
 
         [Fact]
-        public void ValidateCancelsUnknownCustomersAndFormatsKnownOnes()
+        public void ValidateCancelsUnknownCustomersAndFormatsKnownOnesWhateverTheirCase()
         {
             using (var ar = new ARFolder("CreateARM", "CreateARS"))
             {
-                ar.AddCustomer("C100", "Acme");
+                ar.AddCustomer("c100", "Acme");
                 using (var provider = DataProviders.CustomersDataProvider)
                 using (var combo = new ComboBoxExt1 { DataProvider = provider })
                 {

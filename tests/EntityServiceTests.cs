@@ -56,20 +56,27 @@ namespace AR.Tests
             }
         }
 
-        [Fact]
-        public void DuplicateCustomerIsFlaggedAndNotWritten()
+        [Theory]
+        [InlineData("C100")]
+        [InlineData("c100")]
+        public void DuplicateCustomerIsFlaggedAndNotWrittenWithTheReason(string id)
         {
             using (var ar = new ARFolder("CreateARM"))
+            using (var errors = new StringWriter())
             {
                 Assert.True(ar.AddCustomer("C100", "Acme"));
                 DataSet arData = ar.Get("GetARAllCustomers");
                 DataRow duplicate = arData.Tables["ARCustomers"].NewRow();
-                duplicate["CUST"] = "C100";
+                duplicate["CUST"] = id;
                 arData.Tables["ARCustomers"].Rows.Add(duplicate);
                 arData.Tables["ARCustomers"].Rows[0]["CNAME"] = "Renamed";
 
                 Assert.True(duplicate.HasErrors);
-                Assert.False(ar.Update("UpdateARAllCustomers", arData));
+                TextWriter console = System.Console.Error;
+                System.Console.SetError(errors);
+                try { Assert.False(ar.Update("UpdateARAllCustomers", arData)); }
+                finally { System.Console.SetError(console); }
+                Assert.Contains("UpdateARAllCustomers: " + id + " is already on file.", errors.ToString());
                 Assert.Equal("Acme", ar.Get("GetARAllCustomers").Tables["ARCustomers"].Rows[0]["CNAME"]);
             }
         }

@@ -39,15 +39,15 @@ static class Program
             try
             {
                 ok = ServiceHost.Run(tsxCore.DataFolder, "AR_Entity_Commands:" + command, workingSet);
+                Console.WriteLine(command + (ok ? ": done" : ": failed"));
+                if (ok) Edit(workingSet, edits);
             }
-            catch (ArgumentException e)
+            catch (Exception e) when (e is ArgumentException || e is DataException)
             {
                 Console.Error.WriteLine(e.Message);
                 return 2;
             }
-            Console.WriteLine(command + (ok ? ": done" : ": failed"));
             if (!ok) return 1;
-            Edit(workingSet, edits);
         }
 
         foreach (string name in workingSet.Names.Cast<string>().OrderBy(n => n))
@@ -74,7 +74,7 @@ static class Program
             bool newRow = edit[separator] == '+' || table.Rows.Count == 0;
             DataRow row = newRow ? (added.ContainsKey(tableName) ? added[tableName] : added[tableName] = table.NewRow()) : table.Rows[0];
             string text = edit.Substring(equals + 1);
-            row[column] = text.Length == 0 ? DBNull.Value : Convert.ChangeType(text, table.Columns[column].DataType);
+            row[column] = text.Length == 0 ? DBNull.Value : (object)text;
             edits.Remove(edit);
         }
         foreach (DataRow row in added.Values) row.Table.Rows.Add(row);
