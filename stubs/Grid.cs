@@ -152,12 +152,6 @@ namespace Syncfusion.Windows.Forms.Grid
             WriteBack(e.RowIndex);
         }
 
-        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
-        {
-            base.OnCellEndEdit(e);
-            WriteBack(e.RowIndex);
-        }
-
         /// <summary>Mono's grid puts a value typed into its new row in place only after the edit ends; it is written when the cell is left.</summary>
         protected override void OnCellLeave(DataGridViewCellEventArgs e)
         {
