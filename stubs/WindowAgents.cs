@@ -1,7 +1,8 @@
 // Stand-ins for the suite's window framework: the wizard page base (Sage.Windows.Forms), the grid
 // and control agents a page configures (Sage.Windows.Forms.AOF, .Design, .STO), the formatting
 // agent and text service (Sage.Business.CRE) and the worker delegate (Sage.Business.Shared).
-// The agents are plain: they keep their settings, and GridAgentOrganizer activates its pipeline.
+// The agents are plain: they keep their settings, and GridAgentOrganizer activates its pipeline on
+// its grid; the cut/copy/paste agent turns off the grid's own copy (Ctrl+C) where copy is not enabled.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -46,6 +47,9 @@ namespace Sage.Windows.Forms.AOF
 
     public class GridAgent : Agent
     {
+        /// <summary>The grid the organizer activates this agent for.</summary>
+        internal GridDataBoundGrid Grid { get; set; }
+
         public override bool Activate(WorkingSetV1 workingSet) => true;
     }
 
@@ -78,6 +82,13 @@ namespace Sage.Windows.Forms.AOF
         public ClipboardOptions PasteOptions { get; } = new ClipboardOptions();
         public bool IncludeHiddenColumns { get; set; }
         public int PasteWarningRowCountThreshold { get; set; }
+
+        /// <summary>The grid copies its selected cells only where copy is enabled; it has no cut or paste of its own.</summary>
+        public override bool Activate(WorkingSetV1 workingSet)
+        {
+            if (CopyOptions.EnabledOption != ClipboardEnabledOptions.IfReadWrite || Grid.ReadOnly) Grid.ClipboardCopyMode = DataGridViewClipboardCopyMode.Disable;
+            return true;
+        }
     }
 
     public class GridColumnIndicatorsAgentSyncfusion : GridAgent
@@ -128,7 +139,7 @@ namespace Sage.Windows.Forms.AOF
 
 namespace Sage.Windows.Forms.AOF.Design
 {
-    /// <summary>Activates its pipeline of grid agents over its working set.</summary>
+    /// <summary>Activates its pipeline of grid agents for its grid over its working set.</summary>
     public class GridAgentOrganizer : Component, ISupportInitialize
     {
         public GridAgentOrganizer(IContainer container) { container.Add(this); }
@@ -147,7 +158,10 @@ namespace Sage.Windows.Forms.AOF.Design
         public bool Activate()
         {
             foreach (IAgent agent in ActivationPipeline)
+            {
+                if (agent is GridAgent gridAgent) gridAgent.Grid = Grid;
                 if (!agent.Activate(workingSet)) return false;
+            }
             return true;
         }
 

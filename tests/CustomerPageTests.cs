@@ -64,6 +64,8 @@ namespace AR.Tests
                 DataTable customers = (DataTable)grid.DataSource;
 
                 Assert.Equal("Acme", grid.Rows[0].Cells["CNAME"].Value);
+                grid.Rows[0].Selected = true;
+                Assert.Contains("C100\tAcme", grid.GetClipboardContent().GetText());
                 Assert.False(string.IsNullOrEmpty(page.Description));
                 customers.Rows[0]["CNAME"] = "Acme Ltd";
                 customers.Rows.Add("C200", "Beta");

@@ -303,7 +303,7 @@ namespace Sage.Windows.Forms.CRE.AccountsReceivable.SetupWizard
 			// 
 			// GridCutCopyPasteAgent
 			// 
-			this.GridCutCopyPasteAgent.CopyOptions.EnabledOption = Sage.Windows.Forms.AOF.ClipboardEnabledOptions.Never;
+			this.GridCutCopyPasteAgent.CopyOptions.EnabledOption = Sage.Windows.Forms.AOF.ClipboardEnabledOptions.IfReadWrite;
 			this.GridCutCopyPasteAgent.CopyOptions.Show = true;
 			this.GridCutCopyPasteAgent.CutOptions.EnabledOption = Sage.Windows.Forms.AOF.ClipboardEnabledOptions.IfReadWrite;
 			this.GridCutCopyPasteAgent.CutOptions.Show = true;
