@@ -1,4 +1,4 @@
-// Stand-ins for the suite's connection and entity-service helpers used by part 002
+// Stand-ins for the suite's connection and entity-service helpers used by the drop-down part
 // (Sage.Data.CRE, Sage.Business.AOF) and its plain code formatter (Sage.Business.CRE).
 // A connection is the data folder the core was started on.
 using System.Collections;

@@ -1,8 +1,8 @@
-// Stand-ins for the suite's COM servers that part 002 reaches through the host's object factory
-// (Interop.tsObjectFactory): there is no COM here, so the factory creates the class of this
+// Stand-ins for the suite's COM servers that the drop-down part reaches through the host's object
+// factory (Interop.tsObjectFactory): there is no COM here, so the factory creates the class of this
 // assembly whose ProgId fits. The data connection's activation (Interop.tsDataConnection) is a
-// plain stand-in; the AR presentation layer's quick-add customer object (a native COM server)
-// looks the customer up in the master file it is given and opens no quick-add window.
+// plain stand-in; the AR presentation layer's quick-add customer object (a native COM server) looks
+// the customer up in the master file it is given and opens no quick-add window.
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;

@@ -1,5 +1,6 @@
 // Stand-ins for the address book's interop declarations (Interop.ABExtensionInterfaces) and the
-// suite's COM utilities (Interop.tsComUtils). Built into part 003, which declares against them.
+// suite's COM utilities (Interop.tsComUtils). Built into Interop.ARPresentationLayer, which
+// declares against them.
 using System.Runtime.InteropServices;
 
 namespace Interop.ABExtensionInterfaces
