@@ -8,7 +8,7 @@ namespace Sage.AR
         /// Reads a setting from the app shell's global data store, where the host keeps it under
         /// the shell's ID followed by the key.
         /// </summary>
-        private static string ags(IAppShell appShell, string key)
+        private static string GetGlobalSetting(IAppShell appShell, string key)
         {
             return (string)appShell.GlobalDataStore.GetData(appShell.ID + key);
         }

@@ -36,21 +36,21 @@ namespace Sage.AR
         }
 
         #region Private Methods
-						private void ReleaseResources()
-						{
-						}
-
-				#endregion
-
-				#region ITaskInfoProvider Implementation
-
-				public virtual void Initialize(IAppShell appShell)
+        private void ReleaseResources()
         {
-            string dataFolder = ags(appShell, DATAFOLDER_KEY);
+        }
 
-            string userId = ags(appShell, UID_KEY);
+        #endregion
 
-            string password = ags(appShell, PASSWORD_KEY);
+        #region ITaskInfoProvider Implementation
+
+        public virtual void Initialize(IAppShell appShell)
+        {
+            string dataFolder = GetGlobalSetting(appShell, DATAFOLDER_KEY);
+
+            string userId = GetGlobalSetting(appShell, UID_KEY);
+
+            string password = GetGlobalSetting(appShell, PASSWORD_KEY);
 
             // All three settings are read before the core starts. Their values go to it unchanged,
             // with no check for null or empty.
@@ -58,24 +58,24 @@ namespace Sage.AR
         }
 
         #region Unsharable Code Regions - ITaskInfoProvider Implementation
-				/// <summary>
-				/// The id is built once in the constructor and never recomputed.
-				/// </summary>
-				public virtual string InfoChangedMessageId
+        /// <summary>
+        /// The id is built once in the constructor and never recomputed.
+        /// </summary>
+        public virtual string InfoChangedMessageId
             => this.m_changedMessageID;
 
-				#endregion
-				#endregion
+        #endregion
+        #endregion
 
-				#region IDisposable Implementation
+        #region IDisposable Implementation
 
-				protected virtual void Dispose(bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             // Resources are released only on the explicit Dispose path, not when disposing is
             // false.
             if (disposing)
             {
-						ReleaseResources();
+                ReleaseResources();
             }
         }
 
@@ -84,6 +84,6 @@ namespace Sage.AR
             this.Dispose(disposing: true);
             GC.SuppressFinalize(this);
         }
-				#endregion
-		}
+        #endregion
+    }
 }
