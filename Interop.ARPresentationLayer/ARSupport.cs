@@ -33,12 +33,10 @@ namespace Interop.ARPresentationLayer
 
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
 			Guid g = new Guid("916b3e33-8641-45cc-a8f8-633052ad6152");
 			// The GUID must be the IID of the event interface this provider serves. If the object
 			// has no matching connection point, the failure HRESULT surfaces as an exception here.
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-			m_ConnectionPoint = tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
 			// The sink list is created only here, after the connection point is found, so it
 			// exists only once Init has run.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -80,10 +78,8 @@ namespace Interop.ARPresentationLayer
 
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
 			Guid g = new Guid("5766b16d-97df-46d6-ab69-75337c170633");
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-			m_ConnectionPoint = tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public _ICustomerCategorizeEvents_EventProvider(Object RCWObject)

@@ -40,15 +40,15 @@ namespace Sage.Windows.Forms.CRE.AccountsReceivable.SetupWizard
 
 			// Setup custom cell types
 			CustomerGridDataBoundGrid.Model.Options.AllowDragSelectedCols = false;
-			((GridControlBase)CustomerGridDataBoundGrid).Model.CellModels.Add("GLFullPrefix", new Sage.Windows.Forms.CRE.Controls.ComboBoxExt1GridCellModel(((GridControlBase)CustomerGridDataBoundGrid).Model, 
+			CustomerGridDataBoundGrid.Model.CellModels.Add("GLFullPrefix", new Sage.Windows.Forms.CRE.Controls.ComboBoxExt1GridCellModel(CustomerGridDataBoundGrid.Model, 
 				WorkingSetReference(), ControlInitializationAgent.InstanceName, GLFullPrefixProvider));
-			((GridControlBase)CustomerGridDataBoundGrid).Model.CellModels.Add("DefaultTaxGroup", new Sage.Windows.Forms.CRE.Controls.ComboBoxExt1GridCellModel(((GridControlBase)CustomerGridDataBoundGrid).Model, 
+			CustomerGridDataBoundGrid.Model.CellModels.Add("DefaultTaxGroup", new Sage.Windows.Forms.CRE.Controls.ComboBoxExt1GridCellModel(CustomerGridDataBoundGrid.Model, 
 				WorkingSetReference(), ControlInitializationAgent.InstanceName, TXGroupProvider));
-			((GridControlBase)CustomerGridDataBoundGrid).Model.CellModels.Add("NumericEdit", new Sage.Windows.Forms.AOF.NumericEditCellModel(((GridControlBase)CustomerGridDataBoundGrid).Model));
+			CustomerGridDataBoundGrid.Model.CellModels.Add("NumericEdit", new Sage.Windows.Forms.AOF.NumericEditCellModel(CustomerGridDataBoundGrid.Model));
 
 			// Add required columns to working set.  The required columns need to be added to the 
 			//    working set before visible columns, so that required column controls come first in PreValidate
-			((Sage.AOF.WorkingSetV1)WorkingSetReference()).SetValue(GridAgentOrganizer.RequiredColumnsName, GridAgentOrganizer.RequiredColumns);
+			WorkingSetReference().SetValue(GridAgentOrganizer.RequiredColumnsName, GridAgentOrganizer.RequiredColumns);
 			// Make sure the comboboxes will drop down on a single click
 			CGLPREF_GridBoundColumn_for_CustomerGridDataBoundGrid.Tag = new Sage.Windows.Forms.CRE.Controls.ComboBoxExt1CustomProperties(true);
 			// Each combo column gets its own Tag object. Only CGLPREF and CTXGR get one; CTYPEA

@@ -73,8 +73,6 @@ namespace Sage.Windows.Forms.CRE.AccountsReceivable
 		/// </summary>
 		private bool _OpenDataFiles()
 		{
-			bool _success = false;
-
 			_fileOpener = new Sage.Data.CRE.FileOpenerUtility();
 
 			_ARMFileNum = _fileOpener.OpenDataFile("master", "arm");
@@ -82,16 +80,7 @@ namespace Sage.Windows.Forms.CRE.AccountsReceivable
 			_GLMFileNum = _fileOpener.OpenDataFile("master", "glm");
 			_TXMFileNum = _fileOpener.OpenDataFile("master", "txm");
 
-			if (_ARMFileNum != 0)
-			{
-				_success = true;
-			}
-			else
-			{
-				_success = false;
-			}
-
-			return _success;
+			return _ARMFileNum != 0;
 		}
 
 		private void _CloseDataFiles()
@@ -178,8 +167,7 @@ namespace Sage.Windows.Forms.CRE.AccountsReceivable
 		{
 			get
 			{
-				string sDefaultDisplayMember = "";
-				return sDefaultDisplayMember;
+				return "";
 			}
 		}
 

@@ -212,7 +212,7 @@ namespace Syncfusion.Windows.Forms.Grid
             Columns.Clear();
             foreach (GridBoundColumn bound in GridBoundColumns)
             {
-                DataGridViewColumn column = bound.StyleInfo.CellType == "CheckBox" ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn { CellTemplate = new ErrorMarkTextBoxCell() };
+                DataGridViewColumn column = bound.StyleInfo.CellType == "CheckBox" ? new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn { CellTemplate = new ErrorMarkTextBoxCell() };
                 column.Name = column.DataPropertyName = bound.MappingName;
                 column.HeaderText = bound.HeaderText;
                 Columns.Add(column);

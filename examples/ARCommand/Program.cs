@@ -74,7 +74,7 @@ static class Program
             bool newRow = edit[separator] == '+' || table.Rows.Count == 0;
             DataRow row = newRow ? (added.ContainsKey(tableName) ? added[tableName] : added[tableName] = table.NewRow()) : table.Rows[0];
             string text = edit.Substring(equals + 1);
-            row[column] = text.Length == 0 ? DBNull.Value : (object)text;
+            row[column] = text.Length == 0 ? DBNull.Value : text;
             edits.Remove(edit);
         }
         foreach (DataRow row in added.Values) row.Table.Rows.Add(row);
